@@ -11,10 +11,10 @@ public class MyChartBManager
 	/// True from a cache request until its cached or failed event arrives. It means a request is
 	/// pending, not that an ad is ready; ask HasCachedMoreApps or hasCachedInterstitial for that.
 	/// </summary>
-	private bool chachingMoreAppsFlag;
-	private bool chachingInterstitialFlag;
+	private bool cachingMoreAppsFlag;
+	private bool cachingInterstitialFlag;
 	private string cbAppId = "YOUR_CHARTBOOST_APP_ID";
-	private string cbSingature = "YOUR_CHARTBOOST_APP_SIGNATURE";
+	private string cbSignature = "YOUR_CHARTBOOST_APP_SIGNATURE";
 
 	/// <summary>
 	/// Overwritten by every event handler and by hasCachedInterstitial, so it only ever shows the
@@ -29,7 +29,7 @@ public class MyChartBManager
 	public void Init ()
 	{
 		// initialize the Chartboost plugin
-		ChartboostAndroid.init (cbAppId, cbSingature, true);
+		ChartboostAndroid.init (cbAppId, cbSignature, true);
 	}
 	
 	public void AddListeners ()
@@ -82,7 +82,7 @@ public class MyChartBManager
 	public void CacheInterstitial (string aLocation)
 	{
 		// prior to showing an interstitial you should first cache it to ensure we have one on hand ready to show
-		chachingInterstitialFlag = true;
+		cachingInterstitialFlag = true;
 		// The flag is set before the request, so a completion event raised during the call still
 		// leaves it cleared.
 		ChartboostAndroid.cacheInterstitial (aLocation);
@@ -90,7 +90,7 @@ public class MyChartBManager
 	
 	public bool IsCachingInterstitial ()
 	{
-		return chachingInterstitialFlag;
+		return cachingInterstitialFlag;
 	}
 	
 	/// <summary>
@@ -126,13 +126,13 @@ public class MyChartBManager
 	public void CacheMoreApps ()
 	{
 		// prior to showing More Apps you should first cache them to ensure we have one on hand ready to show
-		chachingMoreAppsFlag = true;
+		cachingMoreAppsFlag = true;
 		ChartboostAndroid.cacheMoreApps ();
 	}
 	
 	public bool IsCachingMorePass ()
 	{
-		return chachingMoreAppsFlag;
+		return cachingMoreAppsFlag;
 	}
 	
 	/// <summary>
@@ -217,13 +217,13 @@ public class MyChartBManager
 	/// </summary>
 	private void didFailToLoadMoreAppsEvent ()
 	{
-		chachingMoreAppsFlag = false;
+		cachingMoreAppsFlag = false;
 		msg = "Load more apps fail";
 	}
 	
 	private void didCacheMoreAppsEvent ()
 	{
-		chachingMoreAppsFlag = false;
+		cachingMoreAppsFlag = false;
 		msg = "More app cached";
 	}
 	
@@ -246,13 +246,13 @@ public class MyChartBManager
 
 	private void didFailToLoadInterstitialEvent (string location)
 	{
-		chachingInterstitialFlag = false;
+		cachingInterstitialFlag = false;
 		msg = "Ads fail";
 	}
 	
 	private void didCacheInterstitialEvent (string location)
 	{
-		chachingInterstitialFlag = false;
+		cachingInterstitialFlag = false;
 		msg = "Ads cached";
 	}
 	
