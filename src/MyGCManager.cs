@@ -91,13 +91,13 @@ public class MyGCManager
 	/// <summary>
 	/// Gs the autenticacao.
 	/// </summary>
-	public void GSAuthentication (bool aSilient)
+	public void GSAuthentication (bool aSilent)
 	{
 		_autenticacaoMsg = "Signing...";
 		showBtnReportScore = false;
-		silentAuthentic = aSilient;
+		silentAuthentic = aSilent;
 
-		if (aSilient) {
+		if (aSilent) {
 			PlayGameServices.attemptSilentAuthentication ();
 		} else {
 			PlayGameServices.authenticate ();
