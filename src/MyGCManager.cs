@@ -118,11 +118,11 @@ public class MyGCManager
 
 	public int GetScore ()
 	{
-		int _flag = 0;
+		int _score = 0;
 		if (PlayerPrefs.HasKey ("maxscorelb")) {
-			_flag = PlayerPrefs.GetInt ("maxscorelb");
+			_score = PlayerPrefs.GetInt ("maxscorelb");
 		}
-		return _flag;
+		return _score;
 	}
 
 	/// <summary>
@@ -131,15 +131,15 @@ public class MyGCManager
 	/// </summary>
 	public void SetScore (string aId, float aScore)
 	{
-		float _flag = 0f;
+		float _best = 0f;
 		string _key = "scr" + aId;
 		if (PlayerPrefs.HasKey (_key)) {
-			_flag = PlayerPrefs.GetFloat (_key);
+			_best = PlayerPrefs.GetFloat (_key);
 		}
 	
-		if (aScore > _flag) {
-			_flag = aScore;
-			PlayerPrefs.SetFloat (_key, _flag);
+		if (aScore > _best) {
+			_best = aScore;
+			PlayerPrefs.SetFloat (_key, _best);
 		}
 	}
 
