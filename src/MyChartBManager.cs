@@ -101,8 +101,7 @@ public class MyChartBManager
 	public bool hasCachedInterstitial (string aLocation)
 	{
 		// Besides answering, this also rewrites msg.
-		bool _flag = false;
-		_flag = ChartboostAndroid.hasCachedInterstitial (aLocation);
+		bool _flag = ChartboostAndroid.hasCachedInterstitial (aLocation);
 		if (_flag) {
 			msg = "ads cache ok";
 		} else {
@@ -141,10 +140,8 @@ public class MyChartBManager
 	/// <returns><c>true</c>, if cached more apps was hased, <c>false</c> otherwise.</returns>
 	public bool HasCachedMoreApps ()
 	{
-		bool _flag = false;
 		// returns true if there are any more apps cached
-		_flag = ChartboostAndroid.hasCachedMoreApps ();
-		return _flag;
+		return ChartboostAndroid.hasCachedMoreApps ();
 	}
 	
 	/// <summary>
